@@ -12,8 +12,8 @@ public class AmbientMusic3B : MonoBehaviour
 	{
 
 		currentmusic3b = 1;
-		PincherScript3B.state = "roaming";
-		PincherScript3B.pincherdistance = 1000;
+		PincherScript.state = "roaming";
+		PincherScript.pincherdistance = 1000;
 
 
 		
@@ -25,22 +25,22 @@ public class AmbientMusic3B : MonoBehaviour
 	{
 
 		// When no rule matches, such as distance 70 to 80, the last mood stays.
-		if (PincherScript3B.pincherdistance > 80 && SofiyaAI.state != "angry") {
+		if (PincherScript.pincherdistance > 80 && SofiyaAI.state != "angry") {
 
 			currentmusic3b = 1;
 
 		}
 
-		if (PincherScript3B.state == "roaming" && PincherScript3B.pincherdistance < 70 && PincherScript3B.timeLost > 15 && SofiyaAI.state != "angry") {
+		if (PincherScript.state == "roaming" && PincherScript.pincherdistance < 70 && PincherScript.timeLost > 15 && SofiyaAI.state != "angry") {
 			currentmusic3b = 2;
 		}
 
-		if (PincherScript3B.state == "hunting" && PincherScript3B.timeLost > 4 && SofiyaAI.state != "angry") {
+		if (PincherScript.state == "hunting" && PincherScript.timeLost > 4 && SofiyaAI.state != "angry") {
 			currentmusic3b = 3;
 		}
 
 		// Checked last so chasing overrides every other mood, angry or not.
-		if (PincherScript3B.state == "direct chasing") {
+		if (PincherScript.state == "direct chasing") {
 			currentmusic3b = 4;
 		}
 

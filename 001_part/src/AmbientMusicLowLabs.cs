@@ -11,31 +11,31 @@ public class AmbientMusicLowLabs : MonoBehaviour
 	void Start ()
 	{
 		currentmusiclow = 1;
-		PincherScriptLowLabs.state = "roaming";
-		PincherScriptLowLabs.pincherdistance = 1000;
+		PincherScript.state = "roaming";
+		PincherScript.pincherdistance = 1000;
 
 	}
 	
 	// Update is called once per frame
 	void Update () 
 	{
-		if (PincherScriptLowLabs.pincherdistance > 80 && SofiyaAI.state != "angry")
+		if (PincherScript.pincherdistance > 80 && SofiyaAI.state != "angry")
 		{
 			currentmusiclow = 1;
 		}
 
 		// Unlike AmbientMusic, roam music also needs timeLost above 15 here.
-		if (PincherScriptLowLabs.state == "roaming" && PincherScriptLowLabs.pincherdistance < 70 && PincherScriptLowLabs.timeLost > 15 && SofiyaAI.state != "angry")
+		if (PincherScript.state == "roaming" && PincherScript.pincherdistance < 70 && PincherScript.timeLost > 15 && SofiyaAI.state != "angry")
 		{
 			currentmusiclow = 2;
 		}
 
-		if (PincherScriptLowLabs.state == "hunting" && PincherScriptLowLabs.timeLost > 4 && SofiyaAI.state != "angry")
+		if (PincherScript.state == "hunting" && PincherScript.timeLost > 4 && SofiyaAI.state != "angry")
 		{
 			currentmusiclow = 3;
 		}
 
-		if (PincherScriptLowLabs.state == "direct chasing")
+		if (PincherScript.state == "direct chasing")
 		{
 			currentmusiclow = 4;
 		}

@@ -43,7 +43,7 @@ public class DoorWin : MonoBehaviour
 
 	private BoxCollider collision;
 
-	public WinZone win;
+	public MatWinZone win;
 
 	private bool activated;
 }

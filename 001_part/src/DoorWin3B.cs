@@ -3,7 +3,7 @@ using UnityEngine;
 public class DoorWin3B : MonoBehaviour {
 	
 	BoxCollider collision;
-	public WinZone3B win; 
+	public MatWinZone win; 
 	bool activated;
 	
 	void Start () {

@@ -3,6 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public partial class BooHighlightingController : MonoBehaviour
 {
+	private HighlightableObject ho;
+	private bool constantlyHighlighted;
 
 	public void Awake() {
 		// Adds a new HighlightableObject that all key handling drives.
