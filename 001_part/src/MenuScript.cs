@@ -463,10 +463,10 @@ public class MenuScript : MonoBehaviour
                     audio.Stop();
                     audio.PlayOneShot(menuclick, 1.0F);
                     audio.PlayOneShot(startGame, 1.0F);
-                    // batterysave is written 100 and then 0, so a new story starts with it at 0.
+                    // A new story starts with the battery charge at 100, no batteries and no medicine.
                     PlayerPrefs.SetFloat("batterysave", 100);
                     PlayerPrefs.SetInt("medicinesave", 0);
-                    PlayerPrefs.SetFloat("batterysave", 0);
+                    PlayerPrefs.SetInt("batteriessave", 0);
                     StartCoroutine("DecreaseFOV");
                     StartCoroutine("FadeBlack");
                     StartCoroutine("NewGame");
@@ -504,7 +504,7 @@ public class MenuScript : MonoBehaviour
                         audio.PlayOneShot(startGame, 1.0F);
                         PlayerPrefs.SetFloat("batterysave", 100);
                         PlayerPrefs.SetInt("medicinesave", 0);
-                        PlayerPrefs.SetFloat("batterysave", 0);
+                        PlayerPrefs.SetInt("batteriessave", 0);
                         StartCoroutine("DecreaseFOV");
                         StartCoroutine("FadeBlack");
                         StartCoroutine("NewGame");
