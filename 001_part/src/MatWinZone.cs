@@ -38,7 +38,7 @@ public class MatWinZone : MonoBehaviour {
 	}
 	
 	void OnGUI () {
-		if (iwin) {
+		if (startGame || iwin) {
 			Color GuiColor = GUI.color;
 			GUI.color = new Color(GuiColor.r, GuiColor.g, GuiColor.b, zAlpha);
 			GUI.DrawTexture (new Rect (0,0,Screen.width,Screen.height), black, ScaleMode.StretchToFill, true);
