@@ -215,6 +215,7 @@ namespace UnityEngine
 			{
 				foreach (MonoBehaviour b in pending)
 				{
+					if (b.started || !b.enabled || !Live(b)) continue;
 					b.started = true;
 					Send(b, "Start", null);
 				}
