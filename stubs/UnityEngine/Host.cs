@@ -215,6 +215,8 @@ namespace UnityEngine
 			{
 				foreach (MonoBehaviour b in pending)
 				{
+					// One deactivated by an earlier Start this frame waits until it is active again, as in Unity.
+					if (!Live(b)) continue;
 					b.started = true;
 					Send(b, "Start", null);
 				}
