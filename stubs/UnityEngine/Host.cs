@@ -18,11 +18,9 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None, Backspace, Tab, Return, Escape, Space,
-		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+		None, Tab, Return, Escape, Space,
 		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		UpArrow, DownArrow, RightArrow, LeftArrow, RightShift, LeftShift, RightControl, LeftControl,
-		Mouse0, Mouse1, Mouse2
+		LeftShift, Mouse0
 	}
 
 	public static class Input
@@ -30,22 +28,16 @@ namespace UnityEngine
 		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
 		internal static readonly bool[] mouseDown = new bool[3];
 
-		public static Vector3 mousePosition { get; internal set; }
-
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyDown(string name) { return GetKeyDown(KeyOf(name)); }
 		public static bool GetKey(KeyCode key) { return held.Contains(key) || down.Contains(key); }
-		public static bool GetKey(string name) { return GetKey(KeyOf(name)); }
 		public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
-		public static bool GetMouseButton(int button) { return mouseDown[button] || held.Contains(KeyCode.Mouse0 + button); }
+		public static bool GetMouseButton(int button) { return mouseDown[button]; }
 
-		// "e", "space", "left shift", "1": the names Unity gives keys.
+		// "e", "space", "left shift": the names Unity gives keys.
 		static KeyCode KeyOf(string name)
 		{
-			string n = name.Replace(" ", "");
-			if (n.Length == 1 && char.IsDigit(n[0])) n = "Alpha" + n;
-			if (n.Equals("enter", StringComparison.OrdinalIgnoreCase)) n = "Return";
-			return Enum.TryParse(n, true, out KeyCode key) ? key : throw new ArgumentException("Input Key named: " + name + " is unknown");
+			return Enum.TryParse(name.Replace(" ", ""), true, out KeyCode key) ? key : throw new ArgumentException("Input Key named: " + name + " is unknown");
 		}
 	}
 
@@ -59,12 +51,10 @@ namespace UnityEngine
 
 	public enum CursorMode { Auto, ForceSoftware }
 
+	/// <summary>Draws no cursor.</summary>
 	public static class Cursor
 	{
-		/// <summary>The stand-in's own: the texture last set.</summary>
-		public static Texture2D texture { get; private set; }
-
-		public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) { Cursor.texture = texture; }
+		public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) { }
 	}
 
 	public static class QualitySettings
@@ -86,9 +76,7 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static float GetFloat(string key, float defaultValue) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 		public static float GetFloat(string key) { return GetFloat(key, 0); }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteAll() { values.Clear(); }
-		public static void Save() { }
 	}
 
 	public static class Application
@@ -263,7 +251,6 @@ namespace UnityEngine
 				Input.mouseDown[i] = clickNext[i];
 				clickNext[i] = false;
 			}
-			if (clickPointNext.HasValue) Input.mousePosition = new Vector3(clickPointNext.Value.x, Screen.height - clickPointNext.Value.y, 0);
 		}
 
 		static void DestroyPending()

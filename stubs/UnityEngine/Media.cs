@@ -52,8 +52,6 @@ namespace UnityEngine
 		/// <summary>The stand-in's own: the clips played, in order ("" for the default clip).</summary>
 		public readonly List<string> played = new List<string>();
 
-		public bool isPlaying { get { return played.Count > 0; } }
-
 		public AnimationState this[string name]
 		{
 			get
@@ -76,7 +74,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1;
-		public bool loop;
 
 		/// <summary>The stand-in's own: every clip started by Play or PlayOneShot, in order.</summary>
 		public readonly List<AudioClip> played = new List<AudioClip>();
@@ -107,7 +104,6 @@ namespace UnityEngine
 		public MovieTexture(string name) : base(name) { }
 
 		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
 	}
 
 	/// <summary>Walks the straight line to its destination at its speed each frame.</summary>
@@ -119,7 +115,6 @@ namespace UnityEngine
 		bool hasTarget;
 
 		public Vector3 destination { get { return target; } set { target = value; hasTarget = true; } }
-		public bool hasPath { get { return hasTarget; } }
 		public float remainingDistance { get { return hasTarget ? Vector3.Distance(transform.position, target) : 0; } }
 
 		internal void Step(float deltaTime)

@@ -73,8 +73,6 @@ namespace UnityEngine
 		string objectTag = "Untagged";
 		readonly Transform ownTransform;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) : this(name, true) { }
 
 		internal GameObject(string name, bool inScene)
@@ -150,8 +148,6 @@ namespace UnityEngine
 		public Light light { get { return GetComponent<Light>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 	}
 
 	public class Component : Object
@@ -166,7 +162,6 @@ namespace UnityEngine
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponentInChildren<T>() where T : Component { return owner.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return owner.GetComponentsInChildren<T>(); }
 
@@ -187,8 +182,7 @@ namespace UnityEngine
 		public Light light { get { return owner.light; } }
 		public Animation animation { get { return owner.animation; } }
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
-		public Camera camera { get { return owner.camera; } }
-		public Collider collider { get { return owner.collider; } }
+		public Camera camera { get { return owner.GetComponent<Camera>(); } }
 	}
 
 	public class Behaviour : Component
@@ -241,13 +235,7 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName)
 		{
 			IEnumerator routine = Host.Send(this, methodName, null) as IEnumerator;
-			return routine == null ? null : StartCoroutine(methodName, routine);
-		}
-
-		public Coroutine StartCoroutine(IEnumerator routine) { return StartCoroutine(null, routine); }
-
-		Coroutine StartCoroutine(string methodName, IEnumerator routine)
-		{
+			if (routine == null) return null;
 			if (!gameObject.activeInHierarchy)
 			{
 				Debug.Log("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
@@ -275,7 +263,6 @@ namespace UnityEngine
 	{
 		internal readonly Type[] types;
 		public RequireComponent(Type requiredComponent) { types = new[] { requiredComponent }; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { types = new[] { requiredComponent, requiredComponent2 }; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]

@@ -87,13 +87,11 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity = Vector3.zero;
-		public float mass = 1;
-		public bool isKinematic;
 
-		/// <summary>A force over one physics step of 0.02 s; the body then moves with its velocity.</summary>
+		/// <summary>A force over one physics step of 0.02 s on a body of mass 1; the body then moves with its velocity.</summary>
 		public void AddForce(Vector3 force)
 		{
-			if (!isKinematic) velocity = velocity + force * (0.02f / mass);
+			velocity = velocity + force * 0.02f;
 		}
 
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
@@ -102,20 +100,15 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider;
-		public Rigidbody rigidbody;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct Ray
 	{
 		public Vector3 origin;
-		Vector3 dir;
+		public Vector3 direction;
 
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; dir = direction.normalized; }
-
-		public Vector3 direction { get { return dir; } set { dir = value.normalized; } }
-		public Vector3 GetPoint(float distance) { return origin + dir * distance; }
+		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
 	}
 
 	public struct RaycastHit
@@ -124,7 +117,6 @@ namespace UnityEngine
 		public Vector3 point;
 		public float distance;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.rigidbody; } }
 	}
 
 	public static class Physics
@@ -148,8 +140,6 @@ namespace UnityEngine
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(origin, direction, out hitInfo, Mathf.Infinity); }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray.origin, ray.direction, out hitInfo, Mathf.Infinity); }
 
 		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
@@ -158,7 +148,7 @@ namespace UnityEngine
 		/// <summary>One physics step: bodies move, then overlapping pairs get their messages.</summary>
 		internal static void Step(float deltaTime)
 		{
-			foreach (Rigidbody body in Host.components.OfType<Rigidbody>().Where(b => Object.Alive(b) && b.gameObject.activeInHierarchy && !b.isKinematic).ToList())
+			foreach (Rigidbody body in Host.components.OfType<Rigidbody>().Where(b => Object.Alive(b) && b.gameObject.activeInHierarchy).ToList())
 			{
 				body.transform.position = body.transform.position + body.velocity * deltaTime;
 			}
@@ -179,8 +169,8 @@ namespace UnityEngine
 						if (trigger) { Message(a, "OnTriggerEnter", b); Message(b, "OnTriggerEnter", a); }
 						else
 						{
-							Message(a, "OnCollisionEnter", new Collision { collider = b, rigidbody = BodyOf(b) });
-							Message(b, "OnCollisionEnter", new Collision { collider = a, rigidbody = BodyOf(a) });
+							Message(a, "OnCollisionEnter", new Collision { collider = b });
+							Message(b, "OnCollisionEnter", new Collision { collider = a });
 						}
 					}
 					else if (!overlap && was)

@@ -49,8 +49,6 @@ namespace UnityEngine
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
@@ -69,9 +67,6 @@ namespace UnityEngine
 			if (direction.sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(direction, worldUp);
 		}
 
-		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
-		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-
 		/// <summary>A direct child by name, or null.</summary>
 		public Transform Find(string childName) { return children.FirstOrDefault(c => Alive(c) && c.name == childName); }
 		public Transform FindChild(string childName) { return Find(childName); }
@@ -83,6 +78,5 @@ namespace UnityEngine
 		}
 
 		public Vector3 TransformPoint(Vector3 point) { return rotation * point + position; }
-		public Vector3 InverseTransformPoint(Vector3 point) { return Quaternion.Inverse(rotation) * (point - position); }
 	}
 }
