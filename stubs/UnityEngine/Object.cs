@@ -33,29 +33,16 @@ namespace UnityEngine
 
 		public override string ToString() { return name; }
 
-		/// <summary>Copies a game object (or a component's object) with its children into the scene.
-		/// The copy takes name, tag, layer and hierarchy; the placeholders it is used for hold no components.</summary>
+		/// <summary>Copies a game object into the scene: name, tag, layer and active state; the placeholders it is
+		/// used for hold no components and no children.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? (original is Component c ? c.gameObject : null);
+			GameObject source = original as GameObject;
 			if (!Alive(source)) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject copy = Copy(source);
-			copy.name = source.name + "(Clone)";
+			GameObject copy = new GameObject(source.name + "(Clone)") { tag = source.tag, layer = source.layer };
+			copy.SetActive(source.activeSelf);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			return copy;
-		}
-
-		static GameObject Copy(GameObject source)
-		{
-			GameObject copy = new GameObject(source.name) { tag = source.tag, layer = source.layer };
-			copy.SetActive(source.activeSelf);
-			copy.transform.localPosition = source.transform.localPosition;
-			copy.transform.localRotation = source.transform.localRotation;
-			foreach (Transform child in source.transform.children.ToList())
-			{
-				Copy(child.gameObject).transform.SetParentLocal(copy.transform);
-			}
 			return copy;
 		}
 
