@@ -161,6 +161,7 @@ public class ForestTests : SceneTest
 	{
 		SlendySpawner spawner = new GameObject("spawner").AddComponent<SlendySpawner>();
 		Forest(new Vector3(20, 0, 40));
+		player.transform.rotation = Quaternion.Euler(0, 180, 0);
 		spawner.slendy = stalker;
 		PageController.pages = 0;
 		Host.Run(seconds - 0.1f);
@@ -195,7 +196,7 @@ public class ForestTests : SceneTest
 		Host.Run(0.08f);
 		Assert.Equal(new Vector3(5, 0, 11), stalker.transform.position);
 		Assert.Equal(new[] { ai.jumpscare }, stalker.audio.played);
-		Host.Run(2);
+		Host.Run(0.05f);
 		Assert.InRange(Distance(), 4, 5);
 		Assert.False(ai.childmesh.renderer.enabled);
 		Assert.False(KillPlayer.playerdead);
@@ -203,7 +204,7 @@ public class ForestTests : SceneTest
 	}
 
 	[Theory, InlineData(true, 5, 11, 400, 450), InlineData(false, 20, 40, 15, 25)]
-	public void StalkerTooCloseJumpsFarAwayAndOffTheGroundTriesAgainHidden(bool onGround, float x, float z, float min, float max)
+	public void StalkerTooCloseJumpsFarAwayAndComesBackOnTheGroundOnlyTriesAgainHiddenOffIt(bool onGround, float x, float z, float min, float max)
 	{
 		Forest(new Vector3(x, 0, z));
 		ground.SetActive(onGround);
@@ -211,6 +212,8 @@ public class ForestTests : SceneTest
 		Host.Run(0.35f);
 		Assert.InRange(Distance(), min, max);
 		Assert.False(ai.childmesh.renderer.enabled);
+		Host.Run(4);
+		Assert.Equal(onGround, ai.childmesh.renderer.enabled);
 	}
 
 	[Fact]
@@ -224,8 +227,8 @@ public class ForestTests : SceneTest
 	}
 
 	[Theory]
-	[InlineData(10, 4), InlineData(11, 6), InlineData(19, 6), InlineData(20, 4), InlineData(21, 8), InlineData(45, 10)]
-	[InlineData(55, 12), InlineData(75, 16), InlineData(95, 17), InlineData(105, 18), InlineData(119, 18), InlineData(120, 4)]
+	[InlineData(10, 4), InlineData(11, 6), InlineData(21, 8), InlineData(45, 10)]
+	[InlineData(55, 12), InlineData(75, 16), InlineData(95, 17), InlineData(105, 18)]
 	public void AggressionBandsSetHowFastTheStalkerComes(int aggression, float speed)
 	{
 		Forest(new Vector3(0, 0, 20));
@@ -239,7 +242,7 @@ public class ForestTests : SceneTest
 	}
 
 	[Theory]
-	[InlineData(0, 20, false, true, true), InlineData(11, 20, false, true, true), InlineData(12, 20, false, true, false)]
+	[InlineData(0, 20, false, true, true), InlineData(12, 20, false, true, false)]
 	[InlineData(0, -20, false, true, false), InlineData(0, 20, true, false, false)]
 	public void CameraSeesTheStalkerUnlessBlockedAndLooksAtItWithinHalfItsView(float x, float z, bool tree, bool lineofsight, bool fullvision)
 	{

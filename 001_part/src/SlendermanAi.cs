@@ -131,7 +131,7 @@ public static int aggressionLevel;
 			if(Physics.Raycast( transform.position,-Vector3.up, out hit5,10)) {
 				
 				// distance comes from the last Update, before this step. When too close, it moves
-				// 300 units away on x and z and retries.
+				// 300 units away on x and z and retries; when looked at or too far, it retries.
 				if(FOVCheck.fullvision==false && distance<maxDistance){
 					if(distance>mindistance){
 						active=true;
@@ -141,6 +141,9 @@ public static int aggressionLevel;
 						transform.position=new Vector3(transform.position.x+300,transform.position.y,transform.position.z+300);
 						StartCoroutine("Teleport");
 					}
+				}
+				else{
+					StartCoroutine("Teleport");
 				}
 				
 			}
