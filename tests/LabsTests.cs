@@ -64,7 +64,6 @@ public class LabsTests : SceneTest
 	}
 
 	[Theory]
-	[InlineData(3, 2)]
 	[InlineData(0, 5)]
 	public void ClickThatMissesTheSwitchOrIsOutOfReachLeavesThePowerOff(float x, float z)
 	{

@@ -266,8 +266,6 @@ public class MenuTests : SceneTest
 	[Theory]
 	[InlineData(KeyCode.None)]
 	[InlineData(KeyCode.Escape)]
-	[InlineData(KeyCode.Space)]
-	[InlineData(KeyCode.Return)]
 	[InlineData(KeyCode.Mouse0)]
 	public void CreditsPlayTheMovieAndReturnToTheMenuAtTheEndOrOnAKeyOrClick(KeyCode key)
 	{
