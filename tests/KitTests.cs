@@ -282,17 +282,23 @@ public class KitTests : SceneTest
 	}
 
 	[Fact]
-	public void SewerLevelShowsTheInstructionsAndWalkingAwayClosesThem()
+	public void SewerLevelShowsTheInstructionsWalkingAwayClosesThemAndTheyOpenAgain()
 	{
 		Application.LoadLevel(14);
 		NoteRead r = Reader(out GameObject note);
 		ClickCentre();
 		Assert.Equal(r.SewerInstruct, GUI.drawn.Single().texture);
 		Assert.Equal(10, ObjectiveScript.objective);
-		r.transform.position = new Vector3(0, 0, -7);
+		r.transform.position = new Vector3(0, 0, -6.5f);
 		Host.Run(0.1f);
 		Assert.Empty(GUI.drawn);
 		Assert.Equal("open,close", Played(r));
+		r.transform.position = Vector3.zero;
+		Host.Run(1);
+		ClickCentre();
+		Host.Frame();
+		Assert.Equal(r.SewerInstruct, GUI.drawn.Single().texture);
+		Assert.Equal("open,close,open", Played(r));
 	}
 
 	[Fact]

@@ -55,10 +55,11 @@ public class NoteRead : MonoBehaviour
         }
 
         // Walking more than 8 units from the note closes it; distance is refreshed only while
-        // currentnote is set, so the value is cleared along with the note.
+        // currentnote is set, so the value is cleared here along with the note.
         if (showNoteText && distance > 8 && currentnote != null)
         {
             currentnote = null;
+            distance = 0;
             pickupEnable = false;
             showNoteText = false;
             audio.PlayOneShot(notePutDown, 1);
