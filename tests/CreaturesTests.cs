@@ -38,7 +38,6 @@ public class CreaturesTests : SceneTest
 	static PincherScript Pincher(float ahead, float side = 0, bool lantern = false)
 	{
 		LanterenLight.flashlightOn = lantern;
-		KeyCardController.pinchermult = 1;
 		GameObject player = Player(At + new Vector3(side, 0, ahead));
 		PincherScript pincher = Body("Pincher").AddComponent<PincherScript>();
 		pincher.player = player;
@@ -62,16 +61,17 @@ public class CreaturesTests : SceneTest
 		return decayed;
 	}
 
-	/// <summary>The player runs 84 ahead, behind a wall.</summary>
-	static void Hide(GameObject player)
+	/// <summary>The player runs 84 ahead of a spot, behind a wall.</summary>
+	static void Hide(GameObject player, Vector3 from)
 	{
-		player.transform.position = At + new Vector3(0, 0, 84);
-		Box("wall", At + new Vector3(0, 1, 80), 2);
+		player.transform.position = from + new Vector3(0, 0, 84);
+		Box("wall", from + new Vector3(0, 1, 80), 2);
 	}
 
 	[Fact]
-	public void PincherRoamsFromWaypointToWaypoint()
+	public void PincherRoamsFromWaypointToWaypointInALevelWithoutKeyCards()
 	{
+		typeof(KeyCardController).TypeInitializer.Invoke(null, null); // its statics as the game starts them
 		PincherScript pincher = Pincher(100);
 		pincher.transform.position = new Vector3(170, 42, -160);
 		NavMeshAgent agent = pincher.GetComponent<NavMeshAgent>();
@@ -113,11 +113,11 @@ public class CreaturesTests : SceneTest
 	}
 
 	[Fact]
-	public void PincherHuntsTheLostPlayerThenGivesUpAndRespawns()
+	public void PincherHuntsTheLostPlayerThenGivesUpAndRespawnsToDoItAgain()
 	{
 		PincherScript pincher = Pincher(10);
 		Host.Run(0.2f);
-		Hide(pincher.player);
+		Hide(pincher.player, At);
 		Host.Run(5);
 		Assert.Equal("hunting", PincherScript.state);
 		Assert.True(pincher.transform.position.z > At.z + 40); // it follows the player
@@ -125,6 +125,18 @@ public class CreaturesTests : SceneTest
 		Assert.Equal("roaming", PincherScript.state);
 		Assert.False(pincher.gameObject.activeSelf);
 		Assert.Equal(1, AmbientMusic.currentmusic);
+		Host.Run(17);
+		Assert.True(pincher.gameObject.activeSelf);
+		int sounds = pincher.audio.played.Count;
+		Host.Run(8);
+		Assert.True(pincher.audio.played.Count > sounds); // its sounds go on
+		pincher.player.transform.position = pincher.transform.position + new Vector3(0, 0, 10);
+		Host.Run(0.2f);
+		Assert.Equal("direct chasing", PincherScript.state);
+		Hide(pincher.player, pincher.transform.position);
+		Host.Run(8);
+		Assert.Equal("roaming", PincherScript.state);
+		Assert.False(pincher.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -132,7 +144,7 @@ public class CreaturesTests : SceneTest
 	{
 		PincherScript pincher = Pincher(10);
 		Host.Run(0.2f);
-		Hide(pincher.player);
+		Hide(pincher.player, At);
 		GameObject frame = new GameObject("frame");
 		LanterenLight.activeDoor = new GameObject("door");
 		LanterenLight.activeDoor.transform.parent = frame.transform;
@@ -151,7 +163,7 @@ public class CreaturesTests : SceneTest
 		Host.Run(0.2f);
 		Assert.Equal("direct chasing", DecayedScript.state);
 		Assert.InRange(HealthSystem.playerHealth, 59, 60);
-		Hide(decayed.player);
+		Hide(decayed.player, At);
 		Host.Run(5);
 		Assert.Equal("hunting", DecayedScript.state);
 		Assert.True(decayed.transform.position.z > At.z + 30);
@@ -164,13 +176,14 @@ public class CreaturesTests : SceneTest
 	[InlineData(false, 30, false)]
 	[InlineData(true, 30, true)]
 	[InlineData(true, 50, false)]
-	public void DecayedHearsAWalkingPlayerWithin20AndARunningOneWithin40(bool run, float behind, bool heard)
+	public void DecayedHearsAWalkingPlayerWithin20AndARunningOneWithin40AndMakesForTheirSpot(bool run, float behind, bool heard)
 	{
 		DecayedScript decayed = Decayed(-behind);
 		Host.Hold(KeyCode.W);
 		if (run) Host.Hold(KeyCode.LeftShift);
 		Host.Run(0.5f);
 		Assert.Equal(heard, decayed.audio.played.Count > 0);
+		Assert.Equal(heard, decayed.GetComponent<NavMeshAgent>().destination == decayed.player.transform.position);
 		Assert.Equal("roaming", DecayedScript.state);
 	}
 

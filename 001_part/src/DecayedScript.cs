@@ -195,7 +195,7 @@ public class DecayedScript : MonoBehaviour {
           if (state == "roaming" && !slowdownbro) {
           	animation.Play("SeekerWalk");
           	doorHunting = false;
-          	Controller.destination = waypoints[nextWaypoint];
+          	if (!huntingplayer) Controller.destination = waypoints[nextWaypoint];
           	if(vp_FPSPlayer.plrrun){
           	Controller.speed = 7;
           	} else {

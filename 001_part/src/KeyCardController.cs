@@ -21,7 +21,7 @@ public class KeyCardController : MonoBehaviour {
 	float zAlpha;
 	public Texture black;
 	bool once;
-	public static float pinchermult;
+	public static float pinchermult = 1;
 	
 	
 	void Start () {

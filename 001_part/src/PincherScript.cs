@@ -86,6 +86,9 @@ public class PincherScript : MonoBehaviour
         // respawn waypoint
         if(PincherSpawn.respawn == true)
         {
+            // Respawn hid the object, which stopped Timer and the sound loop; start them again.
+            waitPlease = false;
+            StartCoroutine("SoundWait");
             // After a respawn request the enemy is only moved back to its spawn point if the
             // player can currently see it; otherwise the request is just cleared.
             if(lineofsight == false)
