@@ -286,14 +286,20 @@ public class MenuTests : SceneTest
 		Assert.Equal(1, Application.loadedLevel);
 	}
 
+	/// <summary>The High Labs' or the Maternity Ward's intro.</summary>
+	static void Intro(bool labs)
+	{
+		GameObject go = new GameObject("intro");
+		if (labs) go.AddComponent<HighLabsIntro>().intro2d = new Texture("intro");
+		else go.AddComponent<MaternityWardIntro>().intro2d = new Texture("intro");
+	}
+
 	[Theory]
 	[InlineData(false, 7)]
 	[InlineData(true, 9)]
 	public void IntroFadesInHoldsAndFadesOutThenLoadsItsLevel(bool labs, int level)
 	{
-		GameObject go = new GameObject("intro");
-		if (labs) go.AddComponent<HighLabsIntro>().intro2d = new Texture("intro");
-		else go.AddComponent<MaternityWardIntro>().intro2d = new Texture("intro");
+		Intro(labs);
 		float max = 0;
 		for (int i = 0; i < 700 && Application.loadedLevel == 0; i++)
 		{
@@ -310,9 +316,7 @@ public class MenuTests : SceneTest
 	[InlineData(true, 9)]
 	public void AClickFadesTheIntroOutEarly(bool labs, int level)
 	{
-		GameObject go = new GameObject("intro");
-		if (labs) go.AddComponent<HighLabsIntro>().intro2d = new Texture("intro");
-		else go.AddComponent<MaternityWardIntro>().intro2d = new Texture("intro");
+		Intro(labs);
 		Host.Run(1);
 		float shown = Alpha("intro");
 		Host.Click(0);
