@@ -92,11 +92,21 @@ public class CreaturesTests : SceneTest
 		Host.Run(0.2f);
 		Assert.Equal("direct chasing", PincherScript.state);
 		Assert.InRange(HealthSystem.playerHealth, 59, 60); // one hit of 41
-		Assert.True(PanicSystem.panic > 0);
+		Assert.InRange(PanicSystem.panic, 0.1f, 0.2f); // 1 a second of chase, whatever the frame rate
 		Host.Run(1.3f); // health regenerates; no second hit yet
 		Assert.InRange(HealthSystem.playerHealth, 59, 62);
 		Host.Run(0.3f);
 		Assert.InRange(HealthSystem.playerHealth, 18, 22);
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void HitsDoNotPileUpTheChaseSounds(bool decayed)
+	{
+		AudioSource audio = decayed ? Decayed(8).audio : Pincher(8).audio;
+		Host.Run(12); // a hit every 1.5 s, each with its sound
+		Assert.InRange(audio.played.Count, 8, 11);
 	}
 
 	[Theory]
@@ -163,6 +173,7 @@ public class CreaturesTests : SceneTest
 		Host.Run(0.2f);
 		Assert.Equal("direct chasing", DecayedScript.state);
 		Assert.InRange(HealthSystem.playerHealth, 59, 60);
+		Assert.InRange(PanicSystem.panic, 0.01f, 0.02f); // 0.1 a second of chase
 		Hide(decayed.player, At);
 		Host.Run(5);
 		Assert.Equal("hunting", DecayedScript.state);

@@ -151,9 +151,8 @@ public class DecayedScript : MonoBehaviour {
           // Specific call for the direct chasing state.
           if (state == "direct chasing") {
             transform.LookAt(new Vector3(player.transform.position.x, transform.position.y, player.transform.position.z), Vector3.up);
-            // Scales with timeScale, so panic stops rising while the game is paused at timeScale
-            // 0.
-            PanicSystem.panic+=0.1f*Time.timeScale;
+            // 0.1 a second of chase; deltaTime is 0 while the game is paused, so panic stops rising.
+            PanicSystem.panic+=0.1f*Time.deltaTime;
           }
           // End call.
           if (inpincherfov && distance2 > 8.0f) {
@@ -188,6 +187,8 @@ public class DecayedScript : MonoBehaviour {
           // hurtEnabled stays false until HurtDelay rearms it 1.5 seconds later, spacing out hits.
           if(distance2 < 9.0f && inpincherfov && state == "direct chasing" && hurtEnabled == true){
               healthsystem.HurtPlayer();
+              // The hit's sound takes over the sound loop instead of starting a second one.
+              StopCoroutine("SoundWait");
               StartCoroutine("EmitSounds");
               StartCoroutine("HurtDelay");
               hurtEnabled = false;
@@ -206,8 +207,8 @@ public class DecayedScript : MonoBehaviour {
             doorHunting = true;
             Controller.destination = new Vector3(LanterenLight.activeDoor.transform.position.x, LanterenLight.activeDoor.transform.position.y, LanterenLight.activeDoor.transform.position.z);
             // Within 7.5 units of the active door it breaks through, destroying the door's parent
-            // object.
-            if (Controller.remainingDistance < 7.5f) {
+            // object; the > 0 test skips the frame where the new path is still being computed.
+            if (Controller.remainingDistance < 7.5f && Controller.remainingDistance > 0) {
               timeLost = 0.0f;
               audio.PlayOneShot(doordie, 1f);
               Destroy(LanterenLight.activeDoor.transform.parent.gameObject);
@@ -325,8 +326,8 @@ public class DecayedScript : MonoBehaviour {
             randomTime = randomTime / 2;
           }
 		yield return new WaitForSeconds(randomTime);
-		// EmitSounds restarts SoundWait, so the pair loops forever; extra EmitSounds calls add
-		// parallel loops.
+		// EmitSounds restarts SoundWait, so the pair loops forever; a hit restarts the loop, and
+		// the first time the player is heard adds a second one.
 		StartCoroutine("EmitSounds");
          // dist is the remaining path length, not the distance to the player.
          if (dist < 70.0f) {

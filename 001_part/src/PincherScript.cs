@@ -145,7 +145,7 @@ public class PincherScript : MonoBehaviour
         if (state == "direct chasing")
         {
             transform.LookAt(new Vector3(player.transform.position.x, transform.position.y, player.transform.position.z), Vector3.up);
-            PanicSystem.panic += (1f * Time.timeScale);
+            PanicSystem.panic += (1f * Time.deltaTime);
         }
         if (state == "direct chasing" && slowdownbro != true)
         {
@@ -215,6 +215,8 @@ public class PincherScript : MonoBehaviour
         if (playerDist < 9f && inpincherfov == true && state == "direct chasing" && hurtEnabled == true)  
         {
             healthsystem.HurtPlayer();
+            // The hit's sound takes over the sound loop instead of starting a second one.
+            StopCoroutine("SoundWait");
             StartCoroutine("EmitSounds");
             StartCoroutine("HurtDelay");
             hurtEnabled = false;
@@ -248,8 +250,9 @@ public class PincherScript : MonoBehaviour
         {
             doorHunting = true;
             Controller.destination = new Vector3(LanterenLight.activeDoor.transform.position.x, LanterenLight.activeDoor.transform.position.y, LanterenLight.activeDoor.transform.position.z);
-            // Once within 7.5 units the door's parent object is destroyed.
-            if (Controller.remainingDistance < 7.5f)
+            // Once within 7.5 units the door's parent object is destroyed; the > 0 test skips the
+            // frame where the new path is still being computed, as in roaming.
+            if (Controller.remainingDistance < 7.5f && Controller.remainingDistance > 0)
             {
                 timeLost = 0;
                 audio.PlayOneShot(doordie, 1);
@@ -448,9 +451,8 @@ public class PincherScript : MonoBehaviour
         }
         yield return new WaitForSeconds(randomTime);
         StartCoroutine("EmitSounds");    
-        // dist only holds the waypoint distance recorded while roaming, not the distance to the
-        // player.
-        if(dist < 70)
+        // Panic rises while the player is within 70 units.
+        if(pincherdistance < 70)
         {
             PanicSystem.panic += 1;
         }

@@ -31,8 +31,8 @@ public class PincherSpawn : MonoBehaviour {
 			StopCoroutine("ForceSpawn");
 		}
 		
-		// A power failure starts a 120 second timer to spawn the pincher anyway.
-		if (LabDoorOpen.powerfail && !runonce){
+		// A power failure before the first card starts a 120 second timer to spawn the pincher anyway.
+		if (LabDoorOpen.powerfail && !runonce && !initialspawn){
 			StartCoroutine("ForceSpawn");
 			runonce=true;
 		}
