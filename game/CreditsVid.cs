@@ -30,7 +30,7 @@ public class CreditsVid : MonoBehaviour
 
 	private void OnGUI()
 	{
-		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.movie);
+		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.movie);
 	}
 
 	private IEnumerator TimeDelay()

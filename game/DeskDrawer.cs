@@ -39,7 +39,7 @@ public class DeskDrawer : MonoBehaviour
 		{
 			this.stuff = (UnityEngine.Object.Instantiate(Resources.Load("clutter1(drawer)"), base.transform.position, base.transform.rotation) as GameObject);
 			// Integer range 0..358, used as a yaw in degrees.
-			this.randomrot = (float)UnityEngine.Random.Range(0, 359);
+			this.randomrot = UnityEngine.Random.Range(0, 359);
 			this.stuff.transform.localEulerAngles = new Vector3(0f, this.randomrot, base.transform.rotation.z);
 			// Parenting makes the clutter ride along with the drawer as it slides.
 			this.stuff.transform.parent = base.transform;
@@ -49,7 +49,7 @@ public class DeskDrawer : MonoBehaviour
 		else if (this.clutter == 2)
 		{
 			this.stuff = (UnityEngine.Object.Instantiate(Resources.Load("clutter2(drawer)"), base.transform.position, base.transform.rotation) as GameObject);
-			this.randomrot = (float)UnityEngine.Random.Range(0, 359);
+			this.randomrot = UnityEngine.Random.Range(0, 359);
 			this.stuff.transform.localEulerAngles = new Vector3(0f, this.randomrot, base.transform.rotation.z);
 			this.stuff.transform.parent = base.transform;
 			this.stuff.transform.Translate(Vector3.up * 0.1f);
@@ -57,7 +57,7 @@ public class DeskDrawer : MonoBehaviour
 		else if (this.clutter == 3)
 		{
 			this.stuff = (UnityEngine.Object.Instantiate(Resources.Load("clutter3(drawer)"), base.transform.position, base.transform.rotation) as GameObject);
-			this.randomrot = (float)UnityEngine.Random.Range(0, 359);
+			this.randomrot = UnityEngine.Random.Range(0, 359);
 			this.stuff.transform.localEulerAngles = new Vector3(0f, this.randomrot, base.transform.rotation.z);
 			this.stuff.transform.parent = base.transform;
 			this.stuff.transform.Translate(Vector3.up * 0.1f);
@@ -65,7 +65,7 @@ public class DeskDrawer : MonoBehaviour
 		else if (this.clutter == 4)
 		{
 			this.stuff = (UnityEngine.Object.Instantiate(Resources.Load("clutterwhatever"), base.transform.position, base.transform.rotation) as GameObject);
-			this.randomrot = (float)UnityEngine.Random.Range(0, 359);
+			this.randomrot = UnityEngine.Random.Range(0, 359);
 			this.stuff.transform.localEulerAngles = new Vector3(0f, this.randomrot, base.transform.rotation.z);
 			this.stuff.transform.parent = base.transform;
 			this.stuff.transform.Translate(Vector3.up * 0.1f);
@@ -73,7 +73,7 @@ public class DeskDrawer : MonoBehaviour
 		else
 		{
 			this.stuff = (UnityEngine.Object.Instantiate(Resources.Load("clutterwhatever2"), base.transform.position, base.transform.rotation) as GameObject);
-			this.randomrot = (float)UnityEngine.Random.Range(0, 359);
+			this.randomrot = UnityEngine.Random.Range(0, 359);
 			this.stuff.transform.localEulerAngles = new Vector3(0f, this.randomrot, base.transform.rotation.z);
 			this.stuff.transform.parent = base.transform;
 			this.stuff.transform.Translate(Vector3.up * 0.1f);
@@ -84,14 +84,14 @@ public class DeskDrawer : MonoBehaviour
 			{
 				// The item is parented but not lifted, unlike the clutter.
 				this.item = (UnityEngine.Object.Instantiate(Resources.Load("Batteries"), base.transform.position, base.transform.rotation) as GameObject);
-				this.randomrot = (float)UnityEngine.Random.Range(0, 359);
+				this.randomrot = UnityEngine.Random.Range(0, 359);
 				this.item.transform.localEulerAngles = new Vector3(0f, this.randomrot, base.transform.rotation.z);
 				this.item.transform.parent = base.transform;
 			}
 			else
 			{
 				this.item = (UnityEngine.Object.Instantiate(Resources.Load("Medicine"), base.transform.position, base.transform.rotation) as GameObject);
-				this.randomrot = (float)UnityEngine.Random.Range(0, 359);
+				this.randomrot = UnityEngine.Random.Range(0, 359);
 				this.item.transform.localEulerAngles = new Vector3(0f, this.randomrot, base.transform.rotation.z);
 				this.item.transform.parent = base.transform;
 			}
@@ -103,7 +103,7 @@ public class DeskDrawer : MonoBehaviour
 		// Left click or E, aimed through the screen centre, which acts as the crosshair.
 		if (Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.E))
 		{
-			Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)Screen.width * 0.5f, (float)Screen.height * 0.5f, 0f));
+			Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f));
 			RaycastHit raycastHit;
 			// Clicks are ignored while drawerenable is false, so a slide cannot be restarted
 			// mid-motion.

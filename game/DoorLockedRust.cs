@@ -108,7 +108,7 @@ public class DoorLockedRust : MonoBehaviour
 		}
 		if (Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.E))
 		{
-			Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)Screen.width * 0.5f, (float)Screen.height * 0.5f, 0f));
+			Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f));
 			RaycastHit raycastHit;
 			if (Physics.Raycast(ray, out raycastHit, 4f) && raycastHit.collider == this.collision)
 			{
@@ -171,11 +171,11 @@ public class DoorLockedRust : MonoBehaviour
 		if (this.showText)
 		{
 			// Both messages share one rectangle, so they would overlap if shown together.
-			GUI.Label(new Rect((float)(Screen.width / 2 - 100), (float)(Screen.height / 2 + 30), 200f, 20f), "The door is locked in place with rust. Some acid might be able to dissolve it.", this.pickText);
+			GUI.Label(new Rect(Screen.width / 2 - 100, Screen.height / 2 + 30, 200f, 20f), "The door is locked in place with rust. Some acid might be able to dissolve it.", this.pickText);
 		}
 		if (this.unlocktext)
 		{
-			GUI.Label(new Rect((float)(Screen.width / 2 - 100), (float)(Screen.height / 2 + 30), 200f, 20f), "The acid dissolves away the rust", this.pickText);
+			GUI.Label(new Rect(Screen.width / 2 - 100, Screen.height / 2 + 30, 200f, 20f), "The acid dissolves away the rust", this.pickText);
 		}
 	}
 

@@ -102,7 +102,7 @@ public class DoorLockedTemplate : MonoBehaviour
 		}
 		if (Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.E))
 		{
-			Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)Screen.width * 0.5f, (float)Screen.height * 0.5f, 0f));
+			Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f));
 			RaycastHit raycastHit;
 			if (Physics.Raycast(ray, out raycastHit, 4f) && raycastHit.collider == this.collision)
 			{
@@ -157,7 +157,7 @@ public class DoorLockedTemplate : MonoBehaviour
 	{
 		if (this.showText)
 		{
-			GUI.Label(new Rect((float)(Screen.width / 2 - 100), (float)(Screen.height / 2 + 30), 200f, 20f), "Door Locked", this.pickText);
+			GUI.Label(new Rect(Screen.width / 2 - 100, Screen.height / 2 + 30, 200f, 20f), "Door Locked", this.pickText);
 		}
 	}
 

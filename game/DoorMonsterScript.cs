@@ -16,7 +16,7 @@ public class DoorMonsterScript : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.E))
 		{
-			Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)Screen.width * 0.5f, (float)Screen.height * 0.5f, 0f));
+			Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f));
 			RaycastHit raycastHit;
 			if (Physics.Raycast(ray, out raycastHit, 4f) && raycastHit.collider == this.collision)
 			{

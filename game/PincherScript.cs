@@ -341,7 +341,7 @@ public class PincherScript : MonoBehaviour
         }
         else
         {
-            timeLost = 0; ;
+            timeLost = 0;
         }
     }
 

@@ -613,7 +613,7 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 		{
 			// Ray through the screen centre, so the player has to be looking at the doors, and
 			// within 4.25 units.
-			Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)Screen.width * 0.5f, (float)Screen.height * 0.5f, 0f));
+			Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f));
 			RaycastHit raycastHit;
 			if (Physics.Raycast(ray, out raycastHit, 4.25f))
 			{
