@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class BooHighlightingController : MonoBehaviour
+public class BooHighlightingController : MonoBehaviour
 {
 	private HighlightableObject ho;
 	private bool constantlyHighlighted;

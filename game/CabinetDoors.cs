@@ -24,7 +24,7 @@ public class CabinetDoors : MonoBehaviour
 	private int itemtype;
 	private GameObject item;
     private float disp;
-	private float overzealous;
+	private float jitter;
 
     private void Start()
     {
@@ -58,15 +58,15 @@ public class CabinetDoors : MonoBehaviour
         // transform.rotation.y and .z are quaternion parts, not angles in degrees, so the
         // clutter's local rotation stays close to zero.
         stuff.transform.localEulerAngles = new Vector3(0, transform.rotation.y, transform.rotation.z);
-		overzealous = UnityEngine.Random.Range(-0.2f, 0.2f);
+		jitter = UnityEngine.Random.Range(-0.2f, 0.2f);
         // Translate uses the object's own axes by default, so these offsets are set after
         // parenting and rotating.
-        stuff.transform.Translate(Vector3.back * (0.75f+overzealous));
+        stuff.transform.Translate(Vector3.back * (0.75f+jitter));
         stuff.transform.Translate(Vector3.up * 0.15f);
-		overzealous = UnityEngine.Random.Range(-0.3f, 0.3f);
+		jitter = UnityEngine.Random.Range(-0.3f, 0.3f);
         // The first piece goes on the lower shelf with a sideways jitter of up to 0.3; the next
         // two are pushed 0.5 to 1 to the left and right.
-        stuff.transform.Translate(Vector3.left * overzealous);
+        stuff.transform.Translate(Vector3.left * jitter);
 
         clutter = UnityEngine.Random.Range(1, 5);
         if (clutter == 1)
@@ -88,11 +88,11 @@ public class CabinetDoors : MonoBehaviour
         randrot = UnityEngine.Random.Range(0, 359);
         stuff2.transform.parent = transform;
         stuff2.transform.localEulerAngles = new Vector3(0, transform.rotation.y, transform.rotation.z);
-        overzealous = UnityEngine.Random.Range(-0.2f, 0.2f);
-        stuff2.transform.Translate(Vector3.back * (0.75f+overzealous));
+        jitter = UnityEngine.Random.Range(-0.2f, 0.2f);
+        stuff2.transform.Translate(Vector3.back * (0.75f+jitter));
         stuff2.transform.Translate(Vector3.up * 0.15f);
-        overzealous = UnityEngine.Random.Range(0.5f, 1f);
-        stuff2.transform.Translate(Vector3.left * overzealous);
+        jitter = UnityEngine.Random.Range(0.5f, 1f);
+        stuff2.transform.Translate(Vector3.left * jitter);
 
         clutter = UnityEngine.Random.Range(1, 5);
         if (clutter == 1)
@@ -114,11 +114,11 @@ public class CabinetDoors : MonoBehaviour
         randrot = UnityEngine.Random.Range(0, 359);
         stuff3.transform.parent = transform;
         stuff3.transform.localEulerAngles = new Vector3(0, transform.rotation.y, transform.rotation.z);
-        overzealous = UnityEngine.Random.Range(-0.2f, 0.2f);
-        stuff3.transform.Translate(Vector3.back * (0.75f+overzealous));
+        jitter = UnityEngine.Random.Range(-0.2f, 0.2f);
+        stuff3.transform.Translate(Vector3.back * (0.75f+jitter));
         stuff3.transform.Translate(Vector3.up * 0.15f);
-        overzealous = UnityEngine.Random.Range(0.5f, 1f);
-        stuff3.transform.Translate(Vector3.right * overzealous);
+        jitter = UnityEngine.Random.Range(0.5f, 1f);
+        stuff3.transform.Translate(Vector3.right * jitter);
 
         clutter = UnityEngine.Random.Range(1, 5);
         if (clutter == 1)
@@ -143,8 +143,8 @@ public class CabinetDoors : MonoBehaviour
         stuff4.transform.Translate(Vector3.back * 0.5f);
         // The fourth and fifth pieces go 1.6 units up, on the upper shelf, one to each side.
         stuff4.transform.Translate(Vector3.up * 1.6f);
-        overzealous = UnityEngine.Random.Range(0.5f, 1f);
-        stuff4.transform.Translate(Vector3.right * overzealous);
+        jitter = UnityEngine.Random.Range(0.5f, 1f);
+        stuff4.transform.Translate(Vector3.right * jitter);
 
         clutter = UnityEngine.Random.Range(1, 5);
         if (clutter == 1)
@@ -168,8 +168,8 @@ public class CabinetDoors : MonoBehaviour
         stuff5.transform.localEulerAngles = new Vector3(0, transform.rotation.y, transform.rotation.z);
         stuff5.transform.Translate(Vector3.back * 0.5f);
         stuff5.transform.Translate(Vector3.up * 1.6f);
-        overzealous = UnityEngine.Random.Range(0.5f, 1f);
-        stuff5.transform.Translate(Vector3.left * overzealous);
+        jitter = UnityEngine.Random.Range(0.5f, 1f);
+        stuff5.transform.Translate(Vector3.left * jitter);
 
 		if(randomitem == 3)
 		{

@@ -66,13 +66,13 @@ public class CabinetDoorsMetal : MonoBehaviour {
 		// transform.rotation.y and .z are quaternion components in -1..1, not degrees, so these
 		// angles stay within about a degree of zero.
 		stuff.transform.localEulerAngles = new Vector3(0,transform.rotation.y,transform.rotation.z);
-		overzealous = Random.Range(-0.2f,0.2f);
+		jitter = Random.Range(-0.2f,0.2f);
 		// Pushed 0.55 to 0.95 units toward the back, e.g. -0.2 gives 0.55.
-		stuff.transform.Translate(Vector3.back * (0.75f+overzealous));
+		stuff.transform.Translate(Vector3.back * (0.75f+jitter));
 		stuff.transform.Translate(Vector3.up * 0.15f);
-		overzealous = Random.Range(-0.3f,0.3f);
+		jitter = Random.Range(-0.3f,0.3f);
 
-		stuff.transform.Translate(Vector3.left*overzealous);
+		stuff.transform.Translate(Vector3.left*jitter);
 		
 		
 		// Range 1..4 from here on, so the else branch loading "6" is only reachable for the first
@@ -96,12 +96,12 @@ public class CabinetDoorsMetal : MonoBehaviour {
 		randrot = Random.Range(0,359);
 		stuff2.transform.parent = this.transform;
 		stuff2.transform.localEulerAngles = new Vector3(0,transform.rotation.y,transform.rotation.z);
-		overzealous = Random.Range(-0.2f,0.2f);
-		stuff2.transform.Translate(Vector3.back * (0.75f+overzealous));
+		jitter = Random.Range(-0.2f,0.2f);
+		stuff2.transform.Translate(Vector3.back * (0.75f+jitter));
 		stuff2.transform.Translate(Vector3.up * 0.15f);
 		// 0.5 to 1.0 to the left, keeping this piece off the centre slot used by the first one.
-		overzealous = Random.Range(0.5f,1.0f);
-		stuff2.transform.Translate(Vector3.left*overzealous);
+		jitter = Random.Range(0.5f,1.0f);
+		stuff2.transform.Translate(Vector3.left*jitter);
 		
 		clutter = Random.Range(1,5);
 		if(clutter == 1){
@@ -122,12 +122,12 @@ public class CabinetDoorsMetal : MonoBehaviour {
 		randrot = Random.Range(0,359);
 		stuff3.transform.parent = this.transform;
 		stuff3.transform.localEulerAngles = new Vector3(0,transform.rotation.y,transform.rotation.z);
-		overzealous = Random.Range(-0.2f,0.2f);
-		stuff3.transform.Translate(Vector3.back * (0.75f+overzealous));
+		jitter = Random.Range(-0.2f,0.2f);
+		stuff3.transform.Translate(Vector3.back * (0.75f+jitter));
 		stuff3.transform.Translate(Vector3.up * 0.15f);
-		overzealous = Random.Range(0.5f,1.0f);
+		jitter = Random.Range(0.5f,1.0f);
 		// Mirrors the previous piece to the right side of the same shelf.
-		stuff3.transform.Translate(Vector3.right*overzealous);
+		stuff3.transform.Translate(Vector3.right*jitter);
 		
 		clutter = Random.Range(1,5);
 		if(clutter == 1){
@@ -151,8 +151,8 @@ public class CabinetDoorsMetal : MonoBehaviour {
 		stuff4.transform.Translate(Vector3.back * 0.5f);
 		// 1.55 up and a fixed 0.5 back places the last two pieces on a higher shelf.
 		stuff4.transform.Translate(Vector3.up * 1.55f);
-		overzealous = Random.Range(0.5f,1.0f);
-		stuff4.transform.Translate(Vector3.right*overzealous);
+		jitter = Random.Range(0.5f,1.0f);
+		stuff4.transform.Translate(Vector3.right*jitter);
 		
 		clutter = Random.Range(1,5);
 		if(clutter == 1){
@@ -175,8 +175,8 @@ public class CabinetDoorsMetal : MonoBehaviour {
 		stuff5.transform.localEulerAngles = new Vector3(0,transform.rotation.y,transform.rotation.z);
 		stuff5.transform.Translate(Vector3.back * 0.5f);
 		stuff5.transform.Translate(Vector3.up * 1.55f);
-		overzealous = Random.Range(0.5f,1.0f);
-		stuff5.transform.Translate(Vector3.left*overzealous);
+		jitter = Random.Range(0.5f,1.0f);
+		stuff5.transform.Translate(Vector3.left*jitter);
 	}
 	
 	// Update is called once per frame
@@ -214,5 +214,5 @@ public class CabinetDoorsMetal : MonoBehaviour {
 	private int itemtype;
 	private GameObject item;
 	private float disp;
-	private float overzealous;
+	private float jitter;
 }

@@ -11,7 +11,7 @@ public class ChemicalsPickup : MonoBehaviour {
 	/// resets.
 	/// </summary>
 	public static int chemicals = 0;
-	private bool showBatteryText;
+	private bool showChemicalsText;
 
 	// Use this for initialization
 	void Start () {
@@ -38,13 +38,13 @@ public class ChemicalsPickup : MonoBehaviour {
 	}
 	
 	IEnumerator ShowText() {
-			showBatteryText = true;
+			showChemicalsText = true;
 			yield return new WaitForSeconds(3);
-			showBatteryText = false;
+			showChemicalsText = false;
 	}
 	
 	void OnGUI() {
-		if(showBatteryText == true) {
+		if(showChemicalsText == true) {
 			GUI.Label(new Rect(Screen.width/2 - 100,Screen.height/2 - 10,200,20),"Picked up Reactive Chemical " + chemicals + "/3", pickText);
 		}
 	}	

@@ -51,7 +51,7 @@ public class DecayedScript : MonoBehaviour {
       private bool runonce;
       private float timeSeen;
       private int nextWaypoint;
-      private float distance2;
+      private float playerDist;
 	// Use this for initialization
 	void Start () {
             runonce = false;
@@ -74,10 +74,10 @@ public class DecayedScript : MonoBehaviour {
                 runonce = true;
                 StartCoroutine("SeeYou");
             }
-            distance2 = Vector3.Distance (player.transform.position, transform.position);
+            playerDist = Vector3.Distance (player.transform.position, transform.position);
             // Time the player must stay in view before a chase starts grows with distance, e.g. 25
             // units gives 0.5 + 0.5 = 1 second.
-            noticeTime = (distance2 / 50) + 0.5f;
+            noticeTime = (playerDist / 50) + 0.5f;
             dist = Controller.remainingDistance;
           // remainingDistance is 0 while a path is pending, so the > 0 check keeps an unfinished
           // path from counting as arrival.
@@ -96,7 +96,7 @@ public class DecayedScript : MonoBehaviour {
           }
           // Running is heard within 40 units and walking within 20; dropwaypoint makes
           // WalkWaypoint retarget to the player at most once every 9 seconds.
-          if (vp_FPSPlayer.plrrun && state == "roaming" && distance2 < 40.0f) {
+          if (vp_FPSPlayer.plrrun && state == "roaming" && playerDist < 40.0f) {
             huntingplayer = true;
             if (!emitsound) {
             	StartCoroutine("EmitSounds");
@@ -107,7 +107,7 @@ public class DecayedScript : MonoBehaviour {
             	StartCoroutine("WalkWaypoint");
             }
           }
-          if (vp_FPSPlayer.plrwalk && state == "roaming" && distance2 < 20.0f) {
+          if (vp_FPSPlayer.plrwalk && state == "roaming" && playerDist < 20.0f) {
             huntingplayer = true;
             if (!emitsound) {
             	StartCoroutine("EmitSounds");
@@ -123,7 +123,7 @@ public class DecayedScript : MonoBehaviour {
           	huntingplayer = false;
           }
           // Beyond 70 units the creature gives up and raises killme.
-          if (huntingplayer && distance2 > 70.0f) {
+          if (huntingplayer && playerDist > 70.0f) {
             state = "roaming";
             killme = true;
           }
@@ -155,7 +155,7 @@ public class DecayedScript : MonoBehaviour {
             PanicSystem.panic+=0.1f*Time.deltaTime;
           }
           // End call.
-          if (inpincherfov && distance2 > 8.0f) {
+          if (inpincherfov && playerDist > 8.0f) {
             Controller.destination = new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z);
             if (!slowdownbro) {
             	Controller.speed = 14;
@@ -185,7 +185,7 @@ public class DecayedScript : MonoBehaviour {
           }
           
           // hurtEnabled stays false until HurtDelay rearms it 1.5 seconds later, spacing out hits.
-          if(distance2 < 9.0f && inpincherfov && state == "direct chasing" && hurtEnabled == true){
+          if(playerDist < 9.0f && inpincherfov && state == "direct chasing" && hurtEnabled == true){
               healthsystem.HurtPlayer();
               // The hit's sound takes over the sound loop instead of starting a second one.
               StopCoroutine("SoundWait");
@@ -216,12 +216,12 @@ public class DecayedScript : MonoBehaviour {
               StartCoroutine("HurtDelay");
             }
           }
-          pincherdistance = distance2;
-          if (distance2 > 65.0f) {
+          pincherdistance = playerDist;
+          if (playerDist > 65.0f) {
             timenotseen = 0.0f;
           }
           // Clear us of doubts.
-          if (distance2 < 8.75f && inpincherfov) {
+          if (playerDist < 8.75f && inpincherfov) {
             Controller.speed = 0.0f;
             state = "direct chasing";
             chasing = true;

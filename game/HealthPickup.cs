@@ -26,11 +26,11 @@ public class HealthPickup : MonoBehaviour {
 		{
 			// The ray goes through the screen centre, so a pickup must be under the crosshair and
 			// within 4 units.
-			Ray lanterenRay = Camera.main.ScreenPointToRay(new Vector3(Screen.width*.5f , Screen.height*.5f,0));
+			Ray pickupRay = Camera.main.ScreenPointToRay(new Vector3(Screen.width*.5f , Screen.height*.5f,0));
 			
 			RaycastHit hit;
 			
-			if(Physics.Raycast(lanterenRay , out hit , 4))
+			if(Physics.Raycast(pickupRay , out hit , 4))
 			{
 				 // Only objects named exactly Medicine count; the stock lives on LanterenLight for
 				 // the H key.

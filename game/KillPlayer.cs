@@ -38,12 +38,12 @@ public class KillPlayer : MonoBehaviour
 				camera.enabled = false;
 				// The direction is measured from the FPSCamera child so the turn lines up the
 				// view, not the body origin; only yaw is kept so the body stays upright.
-				Vector3 b = Quaternion.LookRotation(slenderMan.transform.position - base.gameObject.transform.FindChild("FPSCamera").transform.position).eulerAngles;
-				b.x = 0f;
-				b.z = 0f;
+				Vector3 facing = Quaternion.LookRotation(slenderMan.transform.position - base.gameObject.transform.FindChild("FPSCamera").transform.position).eulerAngles;
+				facing.x = 0f;
+				facing.z = 0f;
 				// Slerp with a factor of deltaTime runs every frame, giving an eased turn that
 				// gets slower as it nears the target.
-				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.Euler(b), 1f * Time.deltaTime);
+				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.Euler(facing), 1f * Time.deltaTime);
 			}
 		}
 	}

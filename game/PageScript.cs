@@ -17,13 +17,13 @@ public class PageScript : MonoBehaviour
     // Only the nearest hit within 4 units counts, so anything in front blocks pickup. The collider
     // goes off so the ray can't count this page twice while the 1.5-second wait lets its own sound
     // finish.
-    RaycastHit RAYCAST_RESULT_2;
+    RaycastHit hit;
 
     // If the user interacts, and the page was hit by a raycast that was cast from the screen's center
     if ((Input.GetMouseButtonDown(0) ||
         Input.GetKeyDown("e")) &&
-        Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0.0f)), out RAYCAST_RESULT_2, 4.0f) &&
-        RAYCAST_RESULT_2.collider.gameObject == gameObject)
+        Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0.0f)), out hit, 4.0f) &&
+        hit.collider.gameObject == gameObject)
     {
       // Play the pageflip sound
       audio.Play();

@@ -126,9 +126,9 @@ public static int aggressionLevel;
 				transform.position=new Vector3(transform.position.x-7,transform.position.y,transform.position.z+7);
 			}
 			
-			RaycastHit hit5;
+			RaycastHit hit;
 			// The spot counts only if ground lies within 10 units below; otherwise it tries again.
-			if(Physics.Raycast( transform.position,-Vector3.up, out hit5,10)) {
+			if(Physics.Raycast( transform.position,-Vector3.up, out hit,10)) {
 				
 				// distance comes from the last Update, before this step. When too close, it moves
 				// 300 units away on x and z and retries; when looked at or too far, it retries.

@@ -15,7 +15,7 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 	private int itemtype;
 	private int itemchance;
 	
-	private float heretic;
+	private float jitter;
 	
 	private int cluttertype;
 	private int clutteramount;
@@ -59,10 +59,10 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 			// slightly in front of the clutter placed at 1.25 back.
 			usefulitem.transform.Translate(Vector3.back*0.85f);
 			usefulitem.transform.Translate(Vector3.up*2.15f);
-			// heretic is reused as a scratch value for every sideways jitter below; each use
+			// jitter is reused as a scratch value for every sideways offset below; each use
 			// overwrites the last.
-			heretic = Random.Range(-0.7f,0.7f);
-			usefulitem.transform.Translate(Vector3.left*heretic);
+			jitter = Random.Range(-0.7f,0.7f);
+			usefulitem.transform.Translate(Vector3.left*jitter);
 		}
 		
 		// cluttertype is 1 to 5 and maps to resources 1, 2, 4, 5 and 6, so "scienceclutter/3" is
@@ -89,10 +89,10 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 		// A lone object gets wide jitter of plus or minus 0.75 and can sit anywhere from 0 to 1.5
 		// left; with company it is held to 0.5 to 1.0 left so neighbours do not overlap.
 		if (clutteramount == 1)
-			heretic = Random.Range(-0.75f,0.75f);
+			jitter = Random.Range(-0.75f,0.75f);
 		else
-			heretic = Random.Range(-0.25f,0.25f);
-		stuff.transform.Translate(Vector3.left*(0.75f+heretic));
+			jitter = Random.Range(-0.25f,0.25f);
+		stuff.transform.Translate(Vector3.left*(0.75f+jitter));
 		
 		// Two objects: the second is placed 1.0 back, a little in front of the first, and on a
 		// random side at 0.5 to 1.0, so it may share the first object's side.
@@ -118,11 +118,11 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 			stuff2.transform.Translate(Vector3.back);
 			stuff2.transform.Translate(Vector3.up*2.15f);
 			
-			heretic = Random.Range(-0.25f,0.25f);
+			jitter = Random.Range(-0.25f,0.25f);
 			if (clutterside == 1)
-				stuff2.transform.Translate(Vector3.left*(0.75f+heretic));
+				stuff2.transform.Translate(Vector3.left*(0.75f+jitter));
 			else
-				stuff2.transform.Translate(Vector3.right*(0.75f+heretic));
+				stuff2.transform.Translate(Vector3.right*(0.75f+jitter));
 		}
 	
 		// Three objects: the first stays at 0.75 left, this one goes to 2.25 left, and the third
@@ -146,9 +146,9 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 			stuff2.transform.Translate(Vector3.back*1.25f);
 			stuff2.transform.Translate(Vector3.up*2.15f);
 			
-			heretic = Random.Range(-0.25f,0.25f);
+			jitter = Random.Range(-0.25f,0.25f);
 			// 2.25 plus up to 0.25 puts this object as far as 2.5 left of the wardrobe origin.
-			stuff2.transform.Translate(Vector3.left*(2.25f+heretic));
+			stuff2.transform.Translate(Vector3.left*(2.25f+jitter));
 			
 			cluttertype = Random.Range(1,6);
 		
@@ -167,8 +167,8 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 			stuff3.transform.Translate(Vector3.back*1.25f);
 			stuff3.transform.Translate(Vector3.up*2.15f);
 			
-			heretic = Random.Range(-0.25f,0.25f);
-			stuff3.transform.Translate(Vector3.right*(0.75f+heretic));
+			jitter = Random.Range(-0.25f,0.25f);
+			stuff3.transform.Translate(Vector3.right*(0.75f+jitter));
 
 		}
 		
@@ -193,10 +193,10 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 		stuff4.transform.Translate(Vector3.up*4.05f);
 		
 		if (clutteramount == 1)
-			heretic = Random.Range(-0.75f,0.75f);
+			jitter = Random.Range(-0.75f,0.75f);
 		else
-			heretic = Random.Range(-0.25f,0.25f);
-		stuff4.transform.Translate(Vector3.left*(0.75f+heretic));
+			jitter = Random.Range(-0.25f,0.25f);
+		stuff4.transform.Translate(Vector3.left*(0.75f+jitter));
 		
 		if (clutteramount == 2){
 	
@@ -218,11 +218,11 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 			stuff5.transform.Translate(Vector3.back);
 			stuff5.transform.Translate(Vector3.up*4.05f);
 			
-			heretic = Random.Range(-0.25f,0.25f);
+			jitter = Random.Range(-0.25f,0.25f);
 			if (clutterside == 1)
-				stuff5.transform.Translate(Vector3.left*(0.75f+heretic));
+				stuff5.transform.Translate(Vector3.left*(0.75f+jitter));
 			else
-				stuff5.transform.Translate(Vector3.right*(0.75f+heretic));
+				stuff5.transform.Translate(Vector3.right*(0.75f+jitter));
 		}
 		
 		if (clutteramount == 3){
@@ -244,8 +244,8 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 			stuff5.transform.Translate(Vector3.back*1.25f);
 			stuff5.transform.Translate(Vector3.up*4.05f);
 			
-			heretic = Random.Range(-0.25f,0.25f);
-			stuff5.transform.Translate(Vector3.left*(2.25f+heretic));
+			jitter = Random.Range(-0.25f,0.25f);
+			stuff5.transform.Translate(Vector3.left*(2.25f+jitter));
 			
 			cluttertype = Random.Range(1,6);
 		
@@ -264,8 +264,8 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 			stuff6.transform.Translate(Vector3.back*1.25f);
 			stuff6.transform.Translate(Vector3.up*4.05f);
 			
-			heretic = Random.Range(-0.25f,0.25f);
-			stuff6.transform.Translate(Vector3.right*(0.75f+heretic));
+			jitter = Random.Range(-0.25f,0.25f);
+			stuff6.transform.Translate(Vector3.right*(0.75f+jitter));
 
 		}
 		
@@ -289,10 +289,10 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 		stuff7.transform.Translate(Vector3.up*0.15f);
 		
 		if (clutteramount == 1)
-			heretic = Random.Range(-0.75f,0.75f);
+			jitter = Random.Range(-0.75f,0.75f);
 		else
-			heretic = Random.Range(-0.25f,0.25f);
-		stuff7.transform.Translate(Vector3.left*(0.75f+heretic));
+			jitter = Random.Range(-0.25f,0.25f);
+		stuff7.transform.Translate(Vector3.left*(0.75f+jitter));
 		
 		if (clutteramount == 2){
 	
@@ -314,11 +314,11 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 			stuff8.transform.Translate(Vector3.back);
 			stuff8.transform.Translate(Vector3.up*0.15f);
 			
-			heretic = Random.Range(-0.25f,0.25f);
+			jitter = Random.Range(-0.25f,0.25f);
 			if (clutterside == 1)
-				stuff8.transform.Translate(Vector3.left*(0.75f+heretic));
+				stuff8.transform.Translate(Vector3.left*(0.75f+jitter));
 			else
-				stuff8.transform.Translate(Vector3.right*(0.75f+heretic));
+				stuff8.transform.Translate(Vector3.right*(0.75f+jitter));
 		}
 		
 		if (clutteramount == 3){
@@ -340,8 +340,8 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 			stuff8.transform.Translate(Vector3.back*1.25f);
 			stuff8.transform.Translate(Vector3.up*0.15f);
 			
-			heretic = Random.Range(-0.25f,0.25f);
-			stuff8.transform.Translate(Vector3.left*(2.25f+heretic));
+			jitter = Random.Range(-0.25f,0.25f);
+			stuff8.transform.Translate(Vector3.left*(2.25f+jitter));
 			
 			cluttertype = Random.Range(1,6);
 		
@@ -360,8 +360,8 @@ public class WardrobeDoorsMetal : MonoBehaviour {
 			stuff9.transform.Translate(Vector3.back*1.25f);
 			stuff9.transform.Translate(Vector3.up*0.15f);
 			
-			heretic = Random.Range(-0.25f,0.25f);
-			stuff9.transform.Translate(Vector3.right*(0.75f+heretic));
+			jitter = Random.Range(-0.25f,0.25f);
+			stuff9.transform.Translate(Vector3.right*(0.75f+jitter));
 	
 		}	
 		

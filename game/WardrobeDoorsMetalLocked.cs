@@ -45,7 +45,7 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 	
 	private int itemchance;
 	
-	private float heretic;
+	private float jitter;
 	
 	private int cluttertype;
 	
@@ -117,8 +117,8 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 			usefulitem.transform.Translate(Vector3.up * 2.15f);
 			// Float Random.Range includes both ends, so the item lands anywhere within 0.7 of the
 			// centre line, side to side.
-			heretic = UnityEngine.Random.Range(-0.7f, 0.7f);
-			usefulitem.transform.Translate(Vector3.left * heretic);
+			jitter = UnityEngine.Random.Range(-0.7f, 0.7f);
+			usefulitem.transform.Translate(Vector3.left * jitter);
 		}
 		// cluttertype is 1 to 5, and the five values map to prefabs 1, 2, 4, 5 and 6; there is no
 		// branch for prefab 3, so it is never spawned.
@@ -153,13 +153,13 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 		// neighbours do not overlap.
 		if (clutteramount == 1)
 		{
-			heretic = UnityEngine.Random.Range(-0.75f, 0.75f);
+			jitter = UnityEngine.Random.Range(-0.75f, 0.75f);
 		}
 		else
 		{
-			heretic = UnityEngine.Random.Range(-0.25f, 0.25f);
+			jitter = UnityEngine.Random.Range(-0.25f, 0.25f);
 		}
-		stuff.transform.Translate(Vector3.left * (0.75f + heretic));
+		stuff.transform.Translate(Vector3.left * (0.75f + jitter));
 		// With two pieces, the second sits slightly further forward, at 1.0 back, and goes to the
 		// left or right at random; choosing left can place it near the first piece.
 		if (clutteramount == 2)
@@ -190,14 +190,14 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 			stuff2.transform.parent = transform;
 			stuff2.transform.Translate(Vector3.back * 1f);
 			stuff2.transform.Translate(Vector3.up * 2.15f);
-			heretic = UnityEngine.Random.Range(-0.25f, 0.25f);
+			jitter = UnityEngine.Random.Range(-0.25f, 0.25f);
 			if (clutterside == 1)
 			{
-				stuff2.transform.Translate(Vector3.left * (0.75f + heretic));
+				stuff2.transform.Translate(Vector3.left * (0.75f + jitter));
 			}
 			else
 			{
-				stuff2.transform.Translate(Vector3.right * (0.75f + heretic));
+				stuff2.transform.Translate(Vector3.right * (0.75f + jitter));
 			}
 		}
 		// With three pieces, the first stays at about 0.75 left, and the other two go to about
@@ -228,10 +228,10 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 			stuff2.transform.parent = transform;
 			stuff2.transform.Translate(Vector3.back * 1.25f);
 			stuff2.transform.Translate(Vector3.up * 2.15f);
-			heretic = UnityEngine.Random.Range(-0.25f, 0.25f);
-			// Example: with heretic at 0.1 this piece ends 2.35 left of the wardrobe origin, while
+			jitter = UnityEngine.Random.Range(-0.25f, 0.25f);
+			// Example: with jitter at 0.1 this piece ends 2.35 left of the wardrobe origin, while
 			// the first piece is about 0.85 left.
-			stuff2.transform.Translate(Vector3.left * (2.25f + heretic));
+			stuff2.transform.Translate(Vector3.left * (2.25f + jitter));
 			cluttertype = UnityEngine.Random.Range(1, 6);
 			if (cluttertype == 1)
 			{
@@ -256,8 +256,8 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 			stuff3.transform.parent = transform;
 			stuff3.transform.Translate(Vector3.back * 1.25f);
 			stuff3.transform.Translate(Vector3.up * 2.15f);
-			heretic = UnityEngine.Random.Range(-0.25f, 0.25f);
-			stuff3.transform.Translate(Vector3.right * (0.75f + heretic));
+			jitter = UnityEngine.Random.Range(-0.25f, 0.25f);
+			stuff3.transform.Translate(Vector3.right * (0.75f + jitter));
 		}
 		// Rolled again, so each shelf picks its clutter count on its own.
 		clutteramount = UnityEngine.Random.Range(1, 4);
@@ -289,13 +289,13 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 		stuff4.transform.Translate(Vector3.up * 4.05f);
 		if (clutteramount == 1)
 		{
-			heretic = UnityEngine.Random.Range(-0.75f, 0.75f);
+			jitter = UnityEngine.Random.Range(-0.75f, 0.75f);
 		}
 		else
 		{
-			heretic = UnityEngine.Random.Range(-0.25f, 0.25f);
+			jitter = UnityEngine.Random.Range(-0.25f, 0.25f);
 		}
-		stuff4.transform.Translate(Vector3.left * (0.75f + heretic));
+		stuff4.transform.Translate(Vector3.left * (0.75f + jitter));
 		if (clutteramount == 2)
 		{
 			clutterside = UnityEngine.Random.Range(1, 3);
@@ -323,14 +323,14 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 			stuff5.transform.parent = transform;
 			stuff5.transform.Translate(Vector3.back * 1f);
 			stuff5.transform.Translate(Vector3.up * 4.05f);
-			heretic = UnityEngine.Random.Range(-0.25f, 0.25f);
+			jitter = UnityEngine.Random.Range(-0.25f, 0.25f);
 			if (clutterside == 1)
 			{
-				stuff5.transform.Translate(Vector3.left * (0.75f + heretic));
+				stuff5.transform.Translate(Vector3.left * (0.75f + jitter));
 			}
 			else
 			{
-				stuff5.transform.Translate(Vector3.right * (0.75f + heretic));
+				stuff5.transform.Translate(Vector3.right * (0.75f + jitter));
 			}
 		}
 		if (clutteramount == 3)
@@ -359,8 +359,8 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 			stuff5.transform.parent = transform;
 			stuff5.transform.Translate(Vector3.back * 1.25f);
 			stuff5.transform.Translate(Vector3.up * 4.05f);
-			heretic = UnityEngine.Random.Range(-0.25f, 0.25f);
-			stuff5.transform.Translate(Vector3.left * (2.25f + heretic));
+			jitter = UnityEngine.Random.Range(-0.25f, 0.25f);
+			stuff5.transform.Translate(Vector3.left * (2.25f + jitter));
 			cluttertype = UnityEngine.Random.Range(1, 6);
 			if (cluttertype == 1)
 			{
@@ -385,8 +385,8 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 			stuff6.transform.parent = transform;
 			stuff6.transform.Translate(Vector3.back * 1.25f);
 			stuff6.transform.Translate(Vector3.up * 4.05f);
-			heretic = UnityEngine.Random.Range(-0.25f, 0.25f);
-			stuff6.transform.Translate(Vector3.right * (0.75f + heretic));
+			jitter = UnityEngine.Random.Range(-0.25f, 0.25f);
+			stuff6.transform.Translate(Vector3.right * (0.75f + jitter));
 		}
 		// The bottom shelf runs the same pattern using stuff7 to stuff9, at a height of 0.15.
 		clutteramount = UnityEngine.Random.Range(1, 4);
@@ -416,13 +416,13 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 		stuff7.transform.Translate(Vector3.up * 0.15f);
 		if (clutteramount == 1)
 		{
-			heretic = UnityEngine.Random.Range(-0.75f, 0.75f);
+			jitter = UnityEngine.Random.Range(-0.75f, 0.75f);
 		}
 		else
 		{
-			heretic = UnityEngine.Random.Range(-0.25f, 0.25f);
+			jitter = UnityEngine.Random.Range(-0.25f, 0.25f);
 		}
-		stuff7.transform.Translate(Vector3.left * (0.75f + heretic));
+		stuff7.transform.Translate(Vector3.left * (0.75f + jitter));
 		if (clutteramount == 2)
 		{
 			clutterside = UnityEngine.Random.Range(1, 3);
@@ -450,14 +450,14 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 			stuff8.transform.parent = transform;
 			stuff8.transform.Translate(Vector3.back * 1f);
 			stuff8.transform.Translate(Vector3.up * 0.15f);
-			heretic = UnityEngine.Random.Range(-0.25f, 0.25f);
+			jitter = UnityEngine.Random.Range(-0.25f, 0.25f);
 			if (clutterside == 1)
 			{
-				stuff8.transform.Translate(Vector3.left * (0.75f + heretic));
+				stuff8.transform.Translate(Vector3.left * (0.75f + jitter));
 			}
 			else
 			{
-				stuff8.transform.Translate(Vector3.right * (0.75f + heretic));
+				stuff8.transform.Translate(Vector3.right * (0.75f + jitter));
 			}
 		}
 		if (clutteramount == 3)
@@ -486,8 +486,8 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 			stuff8.transform.parent = transform;
 			stuff8.transform.Translate(Vector3.back * 1.25f);
 			stuff8.transform.Translate(Vector3.up * 0.15f);
-			heretic = UnityEngine.Random.Range(-0.25f, 0.25f);
-			stuff8.transform.Translate(Vector3.left * (2.25f + heretic));
+			jitter = UnityEngine.Random.Range(-0.25f, 0.25f);
+			stuff8.transform.Translate(Vector3.left * (2.25f + jitter));
 			cluttertype = UnityEngine.Random.Range(1, 6);
 			if (cluttertype == 1)
 			{
@@ -512,8 +512,8 @@ public class WardrobeDoorsMetalLocked : MonoBehaviour
 			stuff9.transform.parent = transform;
 			stuff9.transform.Translate(Vector3.back * 1.25f);
 			stuff9.transform.Translate(Vector3.up * 0.15f);
-			heretic = UnityEngine.Random.Range(-0.25f, 0.25f);
-			stuff9.transform.Translate(Vector3.right * (0.75f + heretic));
+			jitter = UnityEngine.Random.Range(-0.25f, 0.25f);
+			stuff9.transform.Translate(Vector3.right * (0.75f + jitter));
 		}
 	}
 
